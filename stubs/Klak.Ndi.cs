@@ -1,0 +1,14 @@
+// Stand-in for the KlakNDI package: only the members that src/Assets calls.
+namespace Klak.Ndi;
+
+public class NdiReceiver : UnityEngine.MonoBehaviour
+{
+    public string sourceName;
+}
+
+public static class NdiManager
+{
+    public static string[] sources = [];
+
+    public static string[] GetSourceNames() => sources;
+}
