@@ -34,7 +34,7 @@ public class JobTests : Scene
     }
 
     [Fact]
-    public void ScoreShowsFromTheEleventhFrame()
+    public void ScoreShowsAfterElevenFrames()
     {
         Array.Fill(keeper.crt.pixels, new(1, 0, 0), 0, 95);
         for (int i = 0; i < 11; i++)
