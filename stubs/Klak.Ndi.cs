@@ -1,4 +1,4 @@
-// Stand-in for the KlakNDI package: only the members that src/Assets calls.
+// Stand-in for KlakNDI: only what src/Assets calls.
 namespace Klak.Ndi;
 
 public class NdiReceiver : UnityEngine.MonoBehaviour

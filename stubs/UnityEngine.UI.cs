@@ -1,4 +1,4 @@
-// Stand-in for Unity's UI package: only the members that src/Assets calls.
+// Stand-in for Unity's UI: only what src/Assets calls.
 namespace UnityEngine.UI;
 
 public class Text : MonoBehaviour

@@ -1,8 +1,7 @@
-// Stand-in for the Unity engine: only the members that src/Assets calls.
-global using Vector3 = System.Numerics.Vector3;
+// Stand-in for Unity: only what src/Assets calls.
+global using System.Numerics;
 global using Mathf = System.Math;
 global using Rect = System.Drawing.RectangleF;
-using System.Numerics;
 using System.Reflection;
 
 namespace UnityEngine;
@@ -23,7 +22,7 @@ public static class VectorExtensions
     }
 }
 
-public record struct Color(float r, float g, float b);
+public record struct Color(float r);
 
 public record struct RaycastHit(Vector3 point);
 
@@ -45,7 +44,7 @@ public class GameObject
 {
     public Transform transform = new();
     public bool activeSelf = true;
-    List<MonoBehaviour> scripts = [];
+    public List<MonoBehaviour> scripts = [];
 
     public void SetActive(bool value) => activeSelf = value;
 
@@ -55,8 +54,6 @@ public class GameObject
         scripts.Add(script);
         return script;
     }
-
-    public T GetComponent<T>() => scripts.OfType<T>().FirstOrDefault();
 
     public void SendMessage(string name)
     {
@@ -70,7 +67,7 @@ public class MonoBehaviour
     public GameObject gameObject;
     public Transform transform => gameObject.transform;
 
-    public T GetComponent<T>() => gameObject.GetComponent<T>();
+    public T GetComponent<T>() => gameObject.scripts.OfType<T>().FirstOrDefault();
 }
 
 public class Transform

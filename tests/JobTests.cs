@@ -31,12 +31,15 @@ public class JobTests : Scene
         selection.Refresh();
         selection.selector.value = 1;
         Assert.Equal("CAM 2", receiver.sourceName);
+        NdiManager.sources = ["CAM 1"];
+        selection.Refresh();
+        Assert.Equal("CAM 1", receiver.sourceName);
     }
 
     [Fact]
     public void ScoreShowsAfterElevenFrames()
     {
-        Array.Fill(keeper.crt.pixels, new(1, 0, 0), 0, 95);
+        Array.Fill(keeper.crt.pixels, new(1), 0, 95);
         for (int i = 0; i < 11; i++)
             Frame();
         Assert.StartsWith("Score: 50", keeper.text.text);

@@ -32,6 +32,7 @@ public class NdiSelection : MonoBehaviour
             optionData.options.Add(new Dropdown.OptionData("No NDI Sources found"));
 
         selector.AddOptions(optionData.options);
+        lastValue = Mathf.Min(lastValue, selector.options.Count - 1);
 
         receiver.sourceName = selector.options[lastValue].text;
         selector.value = lastValue;
