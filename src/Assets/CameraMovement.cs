@@ -16,7 +16,7 @@ public class CameraMovement : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (Input.GetMouseButtonDown(0) || (Input.GetMouseButtonDown(1)))
+        if (Input.GetMouseButtonDown(0) || Input.GetMouseButtonDown(1))
         {
             pMousePos = Input.mousePosition;
 
