@@ -8,17 +8,17 @@ public class ScoreKeeper : MonoBehaviour
     public RenderTexture rt;
     public Text text;
     public float score;
-    float time;
+    float frames;
     // Start is called before the first frame update
     void Start()
     {
         input = new Texture2D(crt.width, crt.height);
-        time = 0;
+        frames = 0;
     }
 
     void LateUpdate()
     {
-        time++;
+        frames++;
         Graphics.Blit(crt, rt);
         RenderTexture.active = rt;
         input.ReadPixels(new Rect(0, 0, rt.width, rt.height), 0, 0);
@@ -32,7 +32,7 @@ public class ScoreKeeper : MonoBehaviour
         }
         score /= (rt.width*rt.height);
         score = Mathf.Clamp((score - 0.9f), 0, 1)*1000;
-        if (time > 10)
+        if (frames > 10)
             text.text = "Score: " + score.ToString() + "%";
     }
 }
