@@ -31,7 +31,7 @@ public class ScoreKeeper : MonoBehaviour
                 score++;
         }
         score /= (rt.width*rt.height);
-        score = Mathf.Clamp((score - 0.9f), 0, 1)*1000;
+        score = Mathf.Clamp(score - 0.9f, 0, 1)*1000;
         if (frames > 10)
             text.text = "Score: " + score.ToString() + "%";
     }
